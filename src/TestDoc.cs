@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour; attaching it has no effect.
+/// </summary>
+public class TestDoc : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
