@@ -181,9 +181,10 @@ public class ClickMacDinh : MonoBehaviour
 				//diem thuong:
 				if (PlayerPrefs.HasKey ("FinalString")) {
 					string finalString = PlayerPrefs.GetString ("FinalString");
-					if (!finalString.Contains (GameManager.LevelName + ":")) {
+					if (!finalString.Contains (levelCurrent.Name + ":")) {
 						F_MainGameManager.GetComponent<MainGameManager> ().BonusPoint += levelCurrent.BonusPoint;				
 						PlayerPrefs.SetInt ("BonusPoint", F_MainGameManager.GetComponent<MainGameManager> ().BonusPoint);
+						PlayerPrefs.SetString ("FinalString", finalString + levelCurrent.Name + ":");
 					}
                         
 				} else {

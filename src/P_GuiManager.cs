@@ -149,6 +149,7 @@ public class P_GuiManager : MonoBehaviour
             else
             {
                 PlayerPrefs.SetString(LevelName, this.gameContent);
+                CurrenntPosition = this.gameContent;
             }
 
             this.GameLevelID = GameMainManager.GetComponent<EnterLevel>().LevelConfigID;
