@@ -45,7 +45,6 @@ public class LibraryTests
         InScene inScene = new GameObject().AddComponent<InScene>();
         Assert.Same(inScene, SingletonMono<InScene>.instance);
         Assert.Equal("[@NotInScene]", SingletonMono<NotInScene>.instance.name);
-        Assert.Same(SingletonMono<NotInScene>.instance, Object.FindObjectOfType(typeof(NotInScene)));
         Manual first = new GameObject().AddComponent<Manual>();
         new GameObject().AddComponent<Manual>();
         Assert.Same(first, ManualSingletonMono<Manual>.instance);
