@@ -10,7 +10,7 @@ public static class Scenes
         mainGameManager = Host.Prefab("MainGameManager");
         mainGameManager.AddComponent<MainGameManager>();
         mainGameManager.AddComponent<EnterLevel>();
-        mainGameManager.AddComponent<SetStarLevel>().StarLevelClick = 0;
+        mainGameManager.AddComponent<SetStarLevel>();
         mainGameManager.AddComponent<SoundManager>();
         Host.scenes["StartUpGame"] = StartUpGame;
         Host.scenes["StartScene"] = StartScene;

@@ -181,7 +181,7 @@ public class ClickMacDinh : MonoBehaviour
 				//diem thuong:
 				if (PlayerPrefs.HasKey ("FinalString")) {
 					string finalString = PlayerPrefs.GetString ("FinalString");
-					if (!finalString.Contains (levelCurrent.Name + ":")) {
+					if (!(":" + finalString).Contains (":" + levelCurrent.Name + ":")) {
 						F_MainGameManager.GetComponent<MainGameManager> ().BonusPoint += levelCurrent.BonusPoint;				
 						PlayerPrefs.SetInt ("BonusPoint", F_MainGameManager.GetComponent<MainGameManager> ().BonusPoint);
 						PlayerPrefs.SetString ("FinalString", finalString + levelCurrent.Name + ":");

@@ -52,7 +52,7 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 							{
 								// The trailing colon marks a level as already paid, so reopening
 								// this screen never adds its bonus twice.
-								if(!totalpoint.Contains(buttonInfo.LevelName+":"))
+								if(!(":"+totalpoint).Contains(":"+buttonInfo.LevelName+":"))
 								{
 									totalpoint = totalpoint + buttonInfo.LevelName+":";
 									MainGameManager.GetComponent<global::MainGameManager>().BonusPoint = MainGameManager.GetComponent<global::MainGameManager>().BonusPoint + configman.BonusPoint;

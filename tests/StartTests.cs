@@ -15,6 +15,7 @@ public class StartTests
         Play.Run("call StartUpGame OpenMainScene", "wait 0.1");
         Assert.Equal("StartScene", Host.scene);
         Assert.Same(manager, GameObject.Find("MainGameManager"));
+        Assert.True(Play.Find<StartManager>("StartManager").NutClones[0].transform.GetChild(1).gameObject.activeSelf);
     }
 
     [Theory]
