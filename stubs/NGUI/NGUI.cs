@@ -94,12 +94,12 @@ public class TweenScale : UITweener
     }
 }
 
+/// <summary>Nothing is drawn here, so the fade only takes its time.</summary>
 public class TweenAlpha : UITweener
 {
-    public float from = 1f, to = 1f, value = 1f;
+    public float from = 1f, to = 1f;
 
     protected override void Sample(float factor)
     {
-        value = Lerp(from, to, factor);
     }
 }
