@@ -26,8 +26,8 @@ public class ClickMacDinh : MonoBehaviour
 	{
 		F_MainGameManager=GameObject.Find ("MainGameManager");
 		// Every tile subscribes, so one MoveCube event lets each tile decide whether it slides.
-		GameManager.MoveCube += new System.Action (MoveCude);
-		GameManager.HintPlayer += new System.Action<bool> (HintPlayerOn);
+		GameManager.MoveCube += MoveCude;
+		GameManager.HintPlayer += HintPlayerOn;
 	}
 
 	//Ki?m tra xem ô ph?i di chuy?n này có tác d?ng không
