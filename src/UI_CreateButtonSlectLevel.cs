@@ -55,7 +55,7 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 								if(!(":"+totalpoint).Contains(":"+buttonInfo.LevelName+":"))
 								{
 									totalpoint = totalpoint + buttonInfo.LevelName+":";
-									MainGameManager.GetComponent<global::MainGameManager>().BonusPoint = MainGameManager.GetComponent<global::MainGameManager>().BonusPoint + configman.BonusPoint;
+									MainGameManager.GetComponent<MainGameManager>().BonusPoint = MainGameManager.GetComponent<MainGameManager>().BonusPoint + configman.BonusPoint;
 								}
 							}
 						}
@@ -77,7 +77,7 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 		// BonusPoint below.
 		PlayerPrefs.SetString ("FinalString", totalpoint);
 		Debug.Log ("In chuoi final: " + totalpoint);
-		PlayerPrefs.SetInt ("BonusPoint", MainGameManager.GetComponent<global::MainGameManager>().BonusPoint);
+		PlayerPrefs.SetInt ("BonusPoint", MainGameManager.GetComponent<MainGameManager>().BonusPoint);
 		// Buttons are placed at zero above; the grid lays them out on its next update.
 		gridmenu.repositionNow = true;
 	}
