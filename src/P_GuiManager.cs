@@ -73,7 +73,7 @@ public class P_GuiManager : MonoBehaviour
         ConfigManChoi temp = Singleton<ConfigManager>.instance.configManchoi;
         // GetComponent runs before the null check below, so a missing MainGameManager throws here
         // rather than skipping the block.
-        ManChoi CurrMCurrertLevel = temp.GetManChoi(GameMainManager.GetComponent<EnterLevel>().LevelConfigID);
+        ManChoi currentLevel = temp.GetManChoi(GameMainManager.GetComponent<EnterLevel>().LevelConfigID);
         GameMainManager.GetComponent<MainGameManager>().GameLevelID = GameMainManager.GetComponent<EnterLevel>().LevelConfigID;
 
 
@@ -84,7 +84,7 @@ public class P_GuiManager : MonoBehaviour
 
             // Only types 3, 4 and 5 set a board size; any other type keeps the inspector values
             // for columns, tile count, scale and position.
-            switch (CurrMCurrertLevel.Type)
+            switch (currentLevel.Type)
             {
                 case 3:
                     soCot = 3;
@@ -134,9 +134,9 @@ public class P_GuiManager : MonoBehaviour
             VitriObj = new Vector3[baoNhieuDoituong];
             CubeArray = new GameObject[baoNhieuDoituong];
 
-            LevelName = CurrMCurrertLevel.Name;
+            LevelName = currentLevel.Name;
 
-            this.gameContent = CurrMCurrertLevel.GameLevelContent;
+            this.gameContent = currentLevel.GameLevelContent;
 
             // A saved layout under the level name wins over the config layout; the first visit
             // stores the config layout so later saves find the key.
@@ -154,9 +154,9 @@ public class P_GuiManager : MonoBehaviour
 
             this.GameLevelID = GameMainManager.GetComponent<EnterLevel>().LevelConfigID;
 
-            this.levelImage = CurrMCurrertLevel.imageLevel;
+            this.levelImage = currentLevel.imageLevel;
 
-            this.winLevel = CurrMCurrertLevel.winLevel;
+            this.winLevel = currentLevel.winLevel;
 
             if (PlayerPrefs.HasKey(LevelName + "_stu")) //luc game dang choi
             {
@@ -167,7 +167,7 @@ public class P_GuiManager : MonoBehaviour
             // Status 2 shows the solved layout instead of any saved one.
             if (GameMainManager.GetComponent<MainGameManager>().GameStatur == 2)
             {
-                this.CurrenntPosition = CurrMCurrertLevel.winLevel;
+                this.CurrenntPosition = currentLevel.winLevel;
                 this.gameContent = this.CurrenntPosition;
             }
 
@@ -224,8 +224,8 @@ public class P_GuiManager : MonoBehaviour
         ConfigManChoi temp = Singleton<ConfigManager>.instance.configManchoi;
         string[] levelstring_id = this.LevelName.Split(' ');
         int levelint_id = System.Convert.ToInt16(levelstring_id[1]);
-        ManChoi CurrMCurrertLevel = temp.GetManChoi(levelint_id);
-        List<int> TamThoi = convertGameContent(CurrMCurrertLevel.GameLevelContent);
+        ManChoi currentLevel = temp.GetManChoi(levelint_id);
+        List<int> TamThoi = convertGameContent(currentLevel.GameLevelContent);
         // Skips the reset when the config layout parses to no values.
         if (TamThoi.Count > 0)
         {
@@ -236,7 +236,7 @@ public class P_GuiManager : MonoBehaviour
                 PlayerPrefs.SetInt(LevelName + "_stu", 1);
             }
 
-            this.gameContent = CurrMCurrertLevel.GameLevelContent;
+            this.gameContent = currentLevel.GameLevelContent;
             this.CurrenntPosition = this.gameContent;
             PlayerPrefs.SetString(LevelName, this.CurrenntPosition);
             GameMainManager.GetComponent<MainGameManager>().GameStatur = 1;
