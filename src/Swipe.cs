@@ -26,9 +26,9 @@ public class Swipe : MonoBehaviour
 
     }
 
-    void OnPress(bool test)
+    void OnPress(bool isPressed)
     {
-        if (test)
+        if (isPressed)
         {
             startClick =  Input.mousePosition.x;
         }
