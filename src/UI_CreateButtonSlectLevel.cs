@@ -18,10 +18,10 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 		
 		// Stores the chosen difficulty so other screens can read it under "ShowStar".
 		PlayerPrefs.SetInt ("ShowStar", MainGameManager.GetComponent<SetStarLevel>().StarLevelClick);
-		int tmp1 = 0;
+		int buttonNumber = 0;
 		string totalpoint = PlayerPrefs.GetString ("FinalString");
-		// tmp1 counts only matching entries, so buttons are numbered 1, 2, 3 within the difficulty
-		// while i stays the index into the full config table.
+		// buttonNumber counts only matching entries, so buttons are numbered 1, 2, 3 within the
+		// difficulty while i stays the index into the full config table.
 		for(int i = 0; i < ConfigManChoi.count; i++)
 		{
 			ManChoi configman = ConfigManChoi.GetManChoi(i);
@@ -30,7 +30,7 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 			// get buttons.
 			if(configman.Type == MainGameManager.GetComponent<SetStarLevel>().StarLevelClick + 3)
 			{
-				tmp1 = tmp1 + 1;
+				buttonNumber = buttonNumber + 1;
 				GameObject button = (GameObject) Instantiate (ButtonLevel);
 				button.transform.parent = GridMenu.transform;
 				button.transform.localScale = Vector3.one;
@@ -39,7 +39,7 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 
 				if(buttonInfo != null)
 				{
-					buttonInfo.buttonName.text = tmp1.ToString();
+					buttonInfo.buttonName.text = buttonNumber.ToString();
 					buttonInfo.LevelName = configman.Name;
 					if(PlayerPrefs.HasKey(buttonInfo.LevelName+"_stu"))
 					{
@@ -66,9 +66,9 @@ public class UI_CreateButtonSlectLevel : MonoBehaviour
 					buttonInfo.TypeLevel = configman.Type;
 					buttonInfo.StarClicked(MainGameManager.GetComponent<SetStarLevel>().StarLevelClick);
 					buttonInfo.LevelConfigID = i;
-					buttonInfo.StartLevelID = tmp1;
+					buttonInfo.StartLevelID = buttonNumber;
 					button.GetComponent<EnterLevel>().LevelConfigID = i;
-					button.GetComponent<EnterLevel>().StartLevelID = tmp1;
+					button.GetComponent<EnterLevel>().StartLevelID = buttonNumber;
 				}
 			}
 			
