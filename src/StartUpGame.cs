@@ -13,7 +13,7 @@ public class StartUpGame : MonoBehaviour
         if (PlayerPrefs.HasKey("LastHintTime"))
         {
             // Ticks are 100 ns, so dividing by 10000 gives milliseconds since the last hint. The
-            // further divisions make one hint per 180,000,000 ms, and the total is capped at 3.
+            // further divisions make one hint per 180,000 ms, and the total is capped at 3.
             long lastTimeHint = (System.DateTime.Now.Ticks - Convert.ToInt64(PlayerPrefs.GetString("LastHintTime")))/10000;
             int realHint = Convert.ToInt32( lastTimeHint / 300);
             TheNumberHint = PlayerPrefs.GetInt("lastHintCount");
