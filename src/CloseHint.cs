@@ -24,8 +24,8 @@ public class CloseHint : MonoBehaviour
     /// </summary>
     public void OnClick()
     {
-        TextureBackGround.from = new Vector3(1,1,1);
-        TextureBackGround.to = new Vector3(0, 0, 0);
+        TextureBackGround.from = Vector3.one;
+        TextureBackGround.to = Vector3.zero;
         TextureBackGround.ResetToBeginning();
         TextureBackGround.Play(true);
         this.GameManager.canClick = true;

@@ -353,7 +353,7 @@ public class P_GuiManager : MonoBehaviour
             // stagger value is the slot divided by 2 or 3.
             CubeBoxAnim(docTuFile_txt[i] / (soCot - 2), HoiCube.GetComponent<TweenPosition>(), x, y);
 
-            HoiCube.transform.localScale = new Vector3(1, 1, 1);
+            HoiCube.transform.localScale = Vector3.one;
             CubeArray[i] = HoiCube;
             Material HoiMaterial = HoiCube.GetComponent<MeshRenderer>().material;
             HoiMaterial.mainTexture = textureLevel;
