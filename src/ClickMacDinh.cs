@@ -30,14 +30,14 @@ public class ClickMacDinh : MonoBehaviour
 		GameManager.HintPlayer += HintPlayerOn;
 	}
 
-	//Ki?m tra xem ô ph?i di chuy?n này có tác d?ng không
+	//Kiểm tra xem ô phải di chuyển này có tác dụng không
 	private void checkTrue (float toaDoX, float toaDoZ)
 	{
 		checkMoved = true;		
 		GameManager.VitriObj [myID] = new Vector3 (toaDoX, 0, toaDoZ);
 	}
 
-	//Hi?n th? g?i ý
+	//Hiển thị gợi ý
 	private void HintPlayerOn (bool onOff)
 	{
 		if (onOff) {
@@ -53,7 +53,7 @@ public class ClickMacDinh : MonoBehaviour
 		}
 	}
 
-	//Di chuy?n ô này theo 4 h??ng
+	//Di chuyển ô này theo 4 hướng
 	private void MoveCude ()
 	{
 		checkMoved = false;
@@ -61,7 +61,7 @@ public class ClickMacDinh : MonoBehaviour
 		mainX = (int)gameObject.transform.localPosition.x;
 		mainY = (int)gameObject.transform.localPosition.z;
 
-		//X gi?ng nhau: di từ dưới lên trên
+		//X giống nhau: di từ dưới lên trên
 		if (mainX == GameManager.ODangTrong.x) {
 			// Every tile in the same column from the clicked one to the empty cell shifts one
 			// step. Example: empty at z=3, click at z=1, doCao 1: tiles at 1 and 2 move to 2 and
@@ -70,21 +70,21 @@ public class ClickMacDinh : MonoBehaviour
 				moveTween (new Vector3 (mainX, 0, mainY), new Vector3 (mainX, 0, mainY + GameManager.doCao));
 				checkTrue (mainX, mainY + GameManager.doCao);
 			}
-			//X gi?ng nhau: di từ trên xuống dưới
+			//X giống nhau: di từ trên xuống dưới
 			if (mainY > GameManager.ODangTrong.z && mainY <= GameManager.ViTriMouse.z && mainX == GameManager.ViTriMouse.x) {
 				moveTween (new Vector3 (mainX, 0, mainY), new Vector3 (mainX, 0, mainY - GameManager.doCao));
 				checkTrue (mainX, mainY - GameManager.doCao);
 			}
 		}
 
-		//Y gi?ng nhau: di từ trái sang phải
+		//Y giống nhau: di từ trái sang phải
 		if (mainY == GameManager.ODangTrong.z) {
 			if (mainX < GameManager.ODangTrong.x && mainX >= GameManager.ViTriMouse.x && mainY == GameManager.ViTriMouse.z) {
 				moveTween (new Vector3 (mainX, 0, mainY), new Vector3 (mainX + GameManager.doRong, 0, mainY));
 				checkTrue (mainX + GameManager.doRong, mainY);
 			}
 
-			//Y gi?ng nhau: di từ phải sang trái
+			//Y giống nhau: di từ phải sang trái
 			if (mainX > GameManager.ODangTrong.x && mainX <= GameManager.ViTriMouse.x && mainY == GameManager.ViTriMouse.z) {
 				moveTween (new Vector3 (mainX, 0, mainY), new Vector3 (mainX - GameManager.doRong, 0, mainY));
 				checkTrue (mainX - GameManager.doRong, mainY);
@@ -114,24 +114,24 @@ public class ClickMacDinh : MonoBehaviour
 
 		// The clicked tile is the farthest of the run, so it moves exactly when any tile moved.
 		// Its old cell becomes the empty one.
-		if (checkMoved)//có d?ch chuy?n t?a d? thì check xem win h?n
+		if (checkMoved)//có dịch chuyển tọa độ thì check xem win hẳn
 		{
-			//C?p nh?t l?i v? trí ? m?i
+			//Cập nhật lại vị trí ô mới
 			GameManager.ODangTrong = new Vector3 (mainX, 0, mainY);
 			GameManager.ViTriMouse = GameManager.ODangTrong;
 			string nowPos = string.Empty;
 
-			//L?y th?ng và c?p nh?t v? trí các ô trong game
+			//Lấy thông tin và cập nhật vị trí các ô trong game
 			for (int i = 0; i < GameManager.VitriObj.Length; i++) {
 				// Each tile, in VitriObj order, is encoded as z * soCot + x with a ";" after it.
 				// Example: soCot 4, x=1, z=2 gives "9;". winLevel must use this format.
 				nowPos = nowPos + (GameManager.VitriObj [i].z * GameManager.soCot + GameManager.VitriObj [i].x) + ";";
 			}
 
-			//L?y th?ng và c?p nh?t v? trí các ô trong game
+			//Lấy thông tin và cập nhật vị trí các ô trong game
 			GameManager.CurrenntPosition = nowPos;
 
-			//so sánh v?i k?t qu?
+			//so sánh với kết quả
 			if (nowPos == GameManager.winLevel) {										
 				ConfigManChoi config = Singleton<ConfigManager>.instance.configManchoi;
 				int newLevelID = GameManager.GameLevelID + 1;		
